@@ -203,7 +203,8 @@ namespace iis7ServerManagementTools.solvonix
         private void _c_textbutton_Paint(object sender, PaintEventArgs e)
         {
             // 显示文字
-            e.Graphics.DrawString(this.A_text, this.A_Fonta, new SolidBrush(this.A_Colora), float.Parse(this.TextMargins[0]), float.Parse(this.TextMargins[1]));
+            using (SolidBrush brush = new SolidBrush(this.A_Colora))
+                e.Graphics.DrawString(this.A_text, this.A_Fonta, brush, float.Parse(this.TextMargins[0]), float.Parse(this.TextMargins[1]));
         }
 
         private void textButton1_Click(object sender, EventArgs e)
