@@ -326,13 +326,13 @@ namespace iis7ServerManagementTools.solvonix
             this.pictureBox2.Visible = false;
             this.pictureBox2.Click += new System.EventHandler(this.pictureBox2_Click);
             // 
-            // _0384c_textbutton
+            // _c_textbutton
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.pictureBox2);
             this.Controls.Add(this.textButton1);
-            this.Name = "_0384c_textbutton";
+            this.Name = "_c_textbutton";
             this.Size = new System.Drawing.Size(343, 167);
             this.Load += new System.EventHandler(this._c_textbutton_Load);
             this.Click += new System.EventHandler(this._c_textbutton_Click);
