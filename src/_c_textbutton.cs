@@ -240,15 +240,13 @@ namespace iis7ServerManagementTools.solvonix
             this.Region = new Region(GraphPath);
         }
 
-        private GraphicsPath GetRoundedRect(Rectangle rect, int radius)
+        private GraphicsPath GetRoundedRect(Rectangle rect, int diameter)
         {
-            int diameter;
             GraphicsPath GraphPath = new GraphicsPath();
 
             Rectangle arcRect;
             // Each corner arc sits in a 10×10 square, so the visible corner curvature has a radius
             // of 5.
-            diameter = radius;
             arcRect = new Rectangle(rect.Location, new Size(diameter, diameter));
             GraphPath.AddArc(arcRect, 180, 90);  //左上角
 
